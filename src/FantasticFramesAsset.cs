@@ -41,7 +41,7 @@ namespace FantasticFrames
                 int yMultiply = FrameId / 4;
                 int xMultiply = FrameId - yMultiply * 4;
                 int xShift = xMultiply * (115 + 1);
-                int yShift = yMultiply * (96 + 2);
+                int yShift = yMultiply * (97 + 1);
 
                 Texture2D frame = modHelper.Content.Load<Texture2D>(@"assets/FantasticFrames.png");
                 asset.AsImage().PatchImage(frame, new Rectangle(xShift, yShift, 115, 97), new Rectangle(583, 411, 115, 97));
